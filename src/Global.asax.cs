@@ -1,6 +1,5 @@
 using System.Web.Mvc;
 using System.Web.Routing;
-using AlneDex.Web.Translator;
 using Fenlalio.CommonLibrary.MvcBase;
 
 namespace AlneDex.Web.Translator {
